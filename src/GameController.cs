@@ -93,9 +93,7 @@ public class GameController : MonoBehaviour {
 			
 		}
 
-		// This holds unless both flags are set, so the clock keeps running after only one of them
-		// is raised.
-		if(!comptri || !failtri){
+		if(!comptri && !failtri){
 			if (timestart) {
 				
 				timecounter -= Time.deltaTime;
