@@ -27,9 +27,7 @@ public class LevelManager117 : MonoBehaviour {
 		GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels [GameController._instance.LevelNo];
 		GameController._instance.Panels [4].SetActive (true);
 		GameController._instance.Presentvahicle = LevelTrucks [0];
-		// The child index comes from LevelTrucks[0]'s child count, so both trucks need the same
-		// number of children.
-		LevelTrucks [1].transform.GetChild (LevelTrucks[0].transform.childCount - 1).gameObject.SetActive (false);
+		LevelTrucks [1].transform.GetChild (LevelTrucks[1].transform.childCount - 1).gameObject.SetActive (false);
 	}
 	
 	void Update(){
@@ -52,7 +50,7 @@ public class LevelManager117 : MonoBehaviour {
 			LevelTrucks[1].transform.position=LevelTrucks[2].transform.position;
 
 				GameController._instance.RCCCamera.SetActive (false);
-				LevelTrucks [1].transform.GetChild (LevelTrucks[0].transform.childCount - 1).gameObject.SetActive (true);
+				LevelTrucks [1].transform.GetChild (LevelTrucks[1].transform.childCount - 1).gameObject.SetActive (true);
 				GameController._instance.Controls [3].SetActive (false);
 				GameController._instance.Controls [0].SetActive (true);
 
