@@ -9,8 +9,10 @@ public static class Program
 	public static void Main ()
 	{
 		GameController gc = Scene.Build (2);
+		PlayerPrefs.SetInt ("Levelunlocked", 2);
 		Scene.Level3 (gc);
-		Engine.Play (0.1f);
+		while (!gc.Panels [4].activeSelf)
+			Engine.Play (1 / 60f);
 		System.Console.WriteLine ("Objective: " + gc.Objectivetxt.text);
 		gc.StartGame ();
 		Engine.Play (4);

@@ -98,25 +98,18 @@ public class GameControllerTests : EngineTest
 		gc.StartGame ();
 		Engine.Play (0.1f);
 
-		gc.Pause ();
-		Assert.True (gc.Panels [3].activeSelf);
-		Assert.False (gc.Controls [3].activeSelf || gc.Map.activeSelf || gc.Panels [0].activeSelf);
-		Assert.Equal (0, Time.timeScale);
-		gc.Resume ();
-		Assert.False (gc.Panels [3].activeSelf);
-		Assert.True (gc.Controls [3].activeSelf && gc.Map.activeSelf && gc.Panels [0].activeSelf);
-		Assert.Equal (1, Time.timeScale);
-
-		gc.Help ();
-		Assert.True (gc.Panels [5].activeSelf);
+		foreach (var (hide, show, panel) in new (System.Action, System.Action, int)[] { (gc.Pause, gc.Resume, 3), (gc.Help, gc.Helpcontinue, 5) }) {
+			hide ();
+			Assert.True (gc.Panels [panel].activeSelf);
+			Assert.False (gc.Controls [3].activeSelf || gc.Map.activeSelf || gc.Panels [0].activeSelf);
+			Assert.Equal (0, Time.timeScale);
+			show ();
+			Assert.False (gc.Panels [panel].activeSelf);
+			Assert.True (gc.Controls [3].activeSelf && gc.Map.activeSelf && gc.Panels [0].activeSelf);
+			Assert.False (gc.Controls [0].activeSelf || gc.Loading.activeSelf || gc.Progressbarpanel.activeSelf);
+			Assert.Equal (1, Time.timeScale);
+		}
 		Assert.Equal ("Objective of level 3", gc.Helptxt.text);
-		Assert.False (gc.Controls [3].activeSelf || gc.Map.activeSelf || gc.Panels [0].activeSelf);
-		Assert.Equal (0, Time.timeScale);
-		gc.Helpcontinue ();
-		Assert.False (gc.Panels [5].activeSelf);
-		Assert.True (gc.Controls [3].activeSelf && gc.Map.activeSelf && gc.Panels [0].activeSelf);
-		Assert.False (gc.Controls [0].activeSelf || gc.Loading.activeSelf || gc.Progressbarpanel.activeSelf);
-		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
