@@ -22,11 +22,7 @@ namespace UnityEngine {
 
 		public static T FindObjectOfType<T> () where T : Component
 		{
-			foreach (GameObject go in Engine.objects) {
-				if (go.activeInHierarchy && go.GetComponent<T> ())
-					return go.GetComponent<T> ();
-			}
-			return null;
+			return Engine.objects.Find (go => go.activeInHierarchy && go.GetComponent<T> ())?.GetComponent<T> ();
 		}
 	}
 
@@ -114,13 +110,12 @@ namespace UnityEngine {
 
 		public T GetComponentInChildren<T> () where T : Component
 		{
-			if (gameObject.activeInHierarchy && GetComponent<T> ())
-				return GetComponent<T> ();
+			T found = gameObject.activeInHierarchy ? GetComponent<T> () : null;
 			foreach (Transform child in transform) {
-				if (child.GetComponentInChildren<T> ())
-					return child.GetComponentInChildren<T> ();
+				if (!found)
+					found = child.GetComponentInChildren<T> ();
 			}
-			return null;
+			return found;
 		}
 	}
 
