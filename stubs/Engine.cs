@@ -107,8 +107,10 @@ namespace UnityEngine {
 		/// </summary>
 		public static void LoadLevel (int index)
 		{
-			foreach (GameObject go in Engine.objects.ToArray ())
-				Engine.Remove (go);
+			foreach (GameObject go in Engine.objects.ToArray ()) {
+				if (!go.destroyed)
+					Engine.Remove (go);
+			}
 			Engine.destroys.Clear ();
 			loadedLevel = index;
 		}
