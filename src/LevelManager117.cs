@@ -56,6 +56,7 @@ public class LevelManager117 : MonoBehaviour {
 
 			
 				Loading.gameObject.SetActive (false);
+				Loading.fillAmount = 0;
 			} else if (!Truckreached) {
 		
 				Loading.fillAmount = 0;
@@ -71,7 +72,7 @@ public class LevelManager117 : MonoBehaviour {
 				// Completion is only raised here; GameController then shows the win panel after
 				// its 2 s delay.
 				GameController.comptri=true;
-				Truckreached=false;
+				exereached=false;
 				GameController._instance.Controls [3].SetActive (false);
 				Reachpos [0].SetActive (false);
 			

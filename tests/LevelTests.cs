@@ -479,6 +479,8 @@ public class LevelTests : EngineTest
 		Assert.False (gc.Panels [1].activeSelf);
 		Send (level.Reachpos [1], "OnTriggerEnter", excavator);
 		Engine.Play (2.2f);
+		Assert.False (gc.Panels [1].activeSelf);
+		Engine.Play (4.5f);
 		Assert.True (gc.Panels [1].activeSelf);
 	}
 }
