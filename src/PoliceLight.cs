@@ -14,8 +14,8 @@ public class PoliceLight : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		time = time + (time + Time.deltaTime);
-		if (time < 1)
+		time = time + Time.deltaTime;
+		if (time >= 1)
 		{
 			if (Lights.Length == 2)
 			{

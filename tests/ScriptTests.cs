@@ -56,9 +56,11 @@ public class ScriptTests : EngineTest
 		Scene.Add<PoliceLight> ("Pair").Lights = new GameObject[] { lights [0].gameObject, lights [1].gameObject };
 		Scene.Add<PoliceLight> ("Single").Lights = new GameObject[] { lights [2].gameObject };
 
-		Engine.Play (1 / 60f);
+		Engine.Play (0.5f);
+		Assert.Equal (new float[] { 0, 0, 0 }, new float[] { lights [0].intensity, lights [1].intensity, lights [2].intensity });
+		Engine.Play (0.6f);
 		Assert.Equal (new float[] { 0, 1, 0 }, new float[] { lights [0].intensity, lights [1].intensity, lights [2].intensity });
-		Engine.Play (1 / 60f);
+		Engine.Play (1);
 		Assert.Equal (new float[] { 1, 0, 1 }, new float[] { lights [0].intensity, lights [1].intensity, lights [2].intensity });
 	}
 
