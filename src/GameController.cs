@@ -216,11 +216,11 @@ public class GameController : MonoBehaviour {
 				Loadedpanels [cont] = null;
 			}
 		}
-		// The slots after the controls hold, in order, panel 0, Loading, Map and Progressbarpanel.
-		// A slot is only overwritten when its panel is active, so an entry left from an earlier
-		// pause can be reactivated later.
+		// The slots after the controls hold, in order, panel 0, Loading, Map and Progressbarpanel,
+		// or null where that panel is hidden.
 		Loadedpanels [Controls.Length] = Panels [0];
 		Panels[0].SetActive(false);
+		Loadedpanels [Controls.Length + 1] = Loadedpanels [Controls.Length + 2] = Loadedpanels [Controls.Length + 3] = null;
 		if (Loading.activeInHierarchy) {
 			Loadedpanels [Controls.Length + 1] = Loading;
 			Loading.SetActive (false);
@@ -321,6 +321,7 @@ public class GameController : MonoBehaviour {
 		}
 		Loadedpanels [Controls.Length] = Panels [0];
 		Panels[0].SetActive(false);
+		Loadedpanels [Controls.Length + 1] = Loadedpanels [Controls.Length + 2] = Loadedpanels [Controls.Length + 3] = null;
 		if (Loading.activeInHierarchy) {
 			Loadedpanels [Controls.Length + 1] = Loading;
 			Loading.SetActive (false);
