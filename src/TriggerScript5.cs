@@ -31,7 +31,7 @@ public class TriggerScript5 : MonoBehaviour {
 			
 			}
 		}
-		else if(col.gameObject.tag=="woodpieces" && col.gameObject.name=="Mylog")
+		else if(col.gameObject.tag=="woodpieces" && col.gameObject.name=="Mylog" && woodval<Woodintruck.Length)
 		{
 			LevelManager5._inst.audiosource.PlayOneShot(LevelManager5._inst.Dropwoodsound);
 			woodonroad.SetActive(false);
