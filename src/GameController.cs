@@ -206,7 +206,7 @@ public class GameController : MonoBehaviour {
 	/// least Controls.Length + 4 slots.
 	/// </summary>
 	public void Help(){
-		Helptxt.text = Objectivelevels [LevelNo].ToString ();
+		Helptxt.text = Objectivelevels [LevelNo];
 		Panels [5].SetActive (true);
 		for (int cont = 0; cont <= (Controls.Length - 1); cont++) {
 			if (Controls [cont].activeInHierarchy) {
@@ -277,7 +277,7 @@ public class GameController : MonoBehaviour {
 		PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt("coins")+cash); 
 		int coinz=PlayerPrefs.GetInt("coins");
 		Cashtext [0].text=cash.ToString();
-		Cashtext [1].text = coinz.ToString ();;
+		Cashtext [1].text = coinz.ToString ();
 		// Unlocks the next level only when the highest unlocked level is the one just won, so
 		// replaying an earlier level never skips ahead.
 		if (PlayerPrefs.GetInt ("Levelunlocked", 0) == PlayerPrefs.GetInt ("LevelSelected", 0)) {

@@ -22,7 +22,7 @@ public class LevelManager3 : MonoBehaviour
         // Other scripts reach this level through the static _inst, so it points at whichever
         // instance started last.
         _inst = this;
-        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
         GameController._instance.Panels[4].SetActive(true);
     }
 

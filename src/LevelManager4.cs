@@ -135,7 +135,7 @@ public class LevelManager4 : MonoBehaviour
             LevelTrucks[0].SetActive(true);
             GameController._instance.Presentvahicle = LevelTrucks[0];
             gameObject.transform.GetChild(1).gameObject.SetActive(true);
-            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
             GameController._instance.Panels[4].SetActive(true);
             // Pauses the game until the objective panel leads to StartGame; Invokes scheduled
             // after this wait on scaled time.

@@ -15,7 +15,7 @@ public class LevelManager5 : MonoBehaviour
     void Start()
     {
         _inst = this;
-        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
         GameController._instance.Panels[4].SetActive(true);
         // Finds the vehicle by the tag "Exavator", spelled as it is in the scene.
         GameController._instance.Presentvahicle = GameObject.FindGameObjectWithTag("Exavator");

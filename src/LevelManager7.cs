@@ -23,7 +23,7 @@ public class LevelManager7 : MonoBehaviour
     private bool skipbool;
     void Start()
     {
-        GameController._instance.Skipbtn.SetActive(true); ;
+        GameController._instance.Skipbtn.SetActive(true);
         partbool = false;
         StartCameras.SetActive(true);
         _inst = this;
@@ -60,7 +60,7 @@ public class LevelManager7 : MonoBehaviour
             GameController._instance.Skipbtn.SetActive(false);
             StartCameras.SetActive(false);
             Storm.SetActive(false);
-            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
             GameController._instance.Panels[4].SetActive(true);
             Part1.SetActive(true);
             Cones.SetActive(true);

@@ -39,7 +39,7 @@ public class LevelManager8 : MonoBehaviour
     public void Delay()
     {
         Storm.SetActive(false);
-        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+        GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
         GameController._instance.Skipbtn.SetActive(false);
         GameController._instance.Panels[4].SetActive(true);
         StartCamera.SetActive(false);
@@ -55,7 +55,7 @@ public class LevelManager8 : MonoBehaviour
             GameController._instance.Skipbtn.SetActive(false);
             StartCamera.SetActive(false);
             Storm.SetActive(false);
-            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo] + "";
+            GameController._instance.Objectivetxt.text = GameController._instance.Objectivelevels[GameController._instance.LevelNo];
             GameController._instance.Panels[4].SetActive(true);
             LevelTrucks[0].SetActive(true);
         }
