@@ -275,9 +275,8 @@ public class GameController : MonoBehaviour {
 		// coins.
 		int cash=Random.Range (100, 300)*(PlayerPrefs.GetInt("LevelSelected", 0) + 1);
 		PlayerPrefs.SetInt ("coins",PlayerPrefs.GetInt("coins")+cash); 
-		int coinz=PlayerPrefs.GetInt("coins");
 		Cashtext [0].text=cash.ToString();
-		Cashtext [1].text = coinz.ToString ();
+		Cashtext [1].text = PlayerPrefs.GetInt("coins").ToString ();
 		// Unlocks the next level only when the highest unlocked level is the one just won, so
 		// replaying an earlier level never skips ahead.
 		if (PlayerPrefs.GetInt ("Levelunlocked", 0) == PlayerPrefs.GetInt ("LevelSelected", 0)) {

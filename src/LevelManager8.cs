@@ -92,7 +92,6 @@ public class LevelManager8 : MonoBehaviour
         // Vehicle is looked up two seconds in, by the Player tag, rather than set from
         // LevelTrucks.
         GameController._instance.Presentvahicle = GameObject.FindGameObjectWithTag("Player");
-        GameObject g = Reachpos[0];
-        g.GetComponent<bl_MiniMapItem>().enabled = true;
+        Reachpos[0].GetComponent<bl_MiniMapItem>().enabled = true;
     }
 }

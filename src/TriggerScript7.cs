@@ -31,14 +31,13 @@ public class TriggerScript7 : MonoBehaviour {
 			Snowmesh.SetActive(true);
 			lastsnowbox=col.gameObject.transform.parent.gameObject;
 			
-			GameObject Col=col.gameObject.transform.parent.gameObject;
 			Destroy(col.gameObject);
 			// Destroy is deferred to the end of the frame, so childCount still includes the
 			// particle child here.
-			if(Col.transform.childCount>1)
+			if(lastsnowbox.transform.childCount>1)
 			{
 				
-			Col.transform.GetChild(1).gameObject.SetActive(true);
+			lastsnowbox.transform.GetChild(1).gameObject.SetActive(true);
 			}
 			
 		}
