@@ -28,7 +28,7 @@ public class LevelManager1 : MonoBehaviour {
 	
 	public static LevelManager1 _inst;
 	void Start() {
-		i = 0;
+		markerswitches = 0;
 		GameController._instance.Skipbtn.SetActive (true);
 		Exareached = false;
 		Truckreached = false;
@@ -81,16 +81,16 @@ public class LevelManager1 : MonoBehaviour {
 				Loading.gameObject.SetActive (true);
 			}
 			Loading.fillAmount += Time.deltaTime * 0.2f;
-			// The excavator stage fills only to 0.3, which takes about 1.5 s. The counter i makes
-			// the marker switch happen only once.
+			// The excavator stage fills only to 0.3, which takes about 1.5 s. The counter
+			// markerswitches makes the marker switch happen only once.
 			if (Loading.fillAmount >= 0.3) {
 				Loading.gameObject.SetActive (false);
-				if (i == 0) {
+				if (markerswitches == 0) {
 					Reachpos [2].SetActive (true);
 					Reachpos [1].SetActive (false);
 					FindObjectOfType<GameController>().joystickOff();
 
-					i++;
+					markerswitches++;
 
 				}
 			} else if (!Exareached) {
@@ -174,6 +174,6 @@ public class LevelManager1 : MonoBehaviour {
 	{
 		EndCamera.SetActive (true);
 	}
-	int i;
+	int markerswitches;
 	bool skipbool;
 }

@@ -78,10 +78,10 @@ public class LevelManager7 : MonoBehaviour
         GameController._instance.Controls[0].SetActive(true);
         GameController._instance.Presentvahicle = leveltrucks[0];
         // Minimap marker for the first target comes on two seconds after start.
-        Invoke("wait", 2);
+        Invoke("mapinv", 2);
         GameController._instance.Collissionbar.SetActive(true);
     }
-    void wait()
+    void mapinv()
     {
         Reachpos[0].GetComponent<bl_MiniMapItem>().enabled = true;
     }

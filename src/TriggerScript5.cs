@@ -5,7 +5,7 @@ public class TriggerScript5 : MonoBehaviour {
 
 	public GameObject[] Woodintruck;
 	public GameObject woodonroad;
-	float v;
+	float drops;
 	void Start () {
 		woodval=0;
 		
@@ -39,13 +39,13 @@ public class TriggerScript5 : MonoBehaviour {
 				Woodintruck[woodval].SetActive(true);
 			woodval++;
 				
-			v++;
+			drops++;
 			
 			
 			// Each Mylog drop adds a third: 0.33, 0.67, then 1.0, when woodval reaches 3 and
 			// completes the level.
-			float step=v/3;
-			print(v);
+			float step=drops/3;
+			print(drops);
 			GameController._instance.Progressbar.value=step;
 			if(woodval>=3)
 			{

@@ -8,7 +8,7 @@ public class TriggerScript7 : MonoBehaviour {
 	public GameObject snowstorm;
 	GameObject lastsnowbox;
 	GameObject Snowparti;
-	float v;
+	float drops;
 	// Use this for initialization
 	void Start () {
 		
@@ -25,7 +25,7 @@ public class TriggerScript7 : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 		GameObject Snowparti=GameObject.FindGameObjectWithTag("Snowinexa");
-		int s=0;
+		int placed=0;
 		if(col.gameObject.tag=="Snowparticles"  && Snowmesh.activeInHierarchy==false)
 		{
 			Snowmesh.SetActive(true);
@@ -48,7 +48,7 @@ public class TriggerScript7 : MonoBehaviour {
 			int i=0;
 			// Shows the first inactive Snowtrans child. If every child is already active, the loop
 			// breaks and no progress is added.
-			while(s==0)
+			while(placed==0)
 			{
 				
 				if(i>Snowtrans.transform.childCount-1)
@@ -68,19 +68,19 @@ public class TriggerScript7 : MonoBehaviour {
 				 }
 				 Snowtrans.transform.GetChild(i).gameObject.SetActive(true);
 			    Invoke("Snoweffect",2f);
-			    s=1;
+			    placed=1;
 				 if(i==2)
 				{
 					GameController.comptri = true;
 				}
 				
-				    // v counts drops for this instance: 1, 2, 3 give bar values 0.33, 0.67, 1.0.
+				    // Counts the drops for this instance: 1, 2, 3 give bar values 0.33, 0.67, 1.0.
 				    // The third pile (index 2) completes the level.
-				    v++;
+				    drops++;
 				
 				
-				    float step=v/3;
-				    print(v);
+				    float step=drops/3;
+				    print(drops);
 					GameController._instance.Progressbar.value=step;
 			 }
 			
